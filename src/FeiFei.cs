@@ -1,0 +1,17 @@
+using UnityEngine;
+using RoleAniStates;
+using RoleMoveStates;
+using RoleBuffStates;
+/// <summary>
+/// Role subclass whose Init only forwards to Role.Init.
+/// </summary>
+public class FeiFei : Role
+{
+	public FeiFei() : base()
+	{
+	}
+    public override void Init(int roleId, Transform parent)
+    {
+        base.Init(roleId, parent);
+    }
+}

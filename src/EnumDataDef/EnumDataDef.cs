@@ -194,4 +194,110 @@ namespace EnumDataDef
         Gift = 4,
         WeiXin = 5,
     }
+
+    /// <summary>
+    /// 声音类型
+    /// </summary>
+    public enum AudioType
+    {
+        Sound,
+        BgMusic,
+    }
+
+    /// <summary>
+    /// 提示框类型
+    /// </summary>
+    public enum TipType
+    {
+        Confirm,
+        ConfirmCancle,
+        Activity,
+    }
+
+    /// <summary>
+    /// 道具消息的子类型
+    /// </summary>
+    public enum GameOtherInfo
+    {
+        ModeBarInfo,
+        RoleAppear,
+    }
+
+    /// <summary>
+    /// 无尽模式任务类型
+    /// </summary>
+    public enum EndlessTaskType
+    {
+        SprintCnt,
+    }
+
+    /// <summary>
+    /// 界面类型
+    /// </summary>
+    public enum EUI_TYPE
+    {
+        Normal,
+        PopUp,
+    }
+}
+
+/// <summary>
+/// Boss逻辑类型
+/// </summary>
+public enum EBossLogicType
+{
+    Normal,
+    Dead,
+}
+
+/// <summary>
+/// Boss动画状态
+/// </summary>
+public enum EMonsterState
+{
+    Stand,
+    Run,
+    Attack,
+    Taunt,
+    Dead,
+}
+
+/// <summary>
+/// Boss突刺状态
+/// </summary>
+public enum EStabState
+{
+    None,
+    Attack,
+    End,
+}
+
+/// <summary>
+/// 游戏状态
+/// </summary>
+public enum EGameState
+{
+    GSMain,
+    GSEndless,
+    GSBattleSpace,
+}
+
+/// <summary>
+/// 角色按钮的模式：升级，使用，购买
+/// </summary>
+public enum UIButtonDotMode
+{
+    Stronger,
+    Using,
+    Get,
+}
+
+/// <summary>
+/// 任务按钮状态：前往，领取，已完成
+/// </summary>
+public enum BtnState
+{
+    Go,
+    Get,
+    Done,
 }

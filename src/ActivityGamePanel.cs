@@ -1,0 +1,6 @@
+/// <summary>
+/// 活动
+/// </summary>
+public class ActivityGamePanel : UIBoxBase
+{
+}

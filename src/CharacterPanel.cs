@@ -1,0 +1,6 @@
+/// <summary>
+/// 角色升级
+/// </summary>
+public class CharacterPanel : UIBoxBase
+{
+}

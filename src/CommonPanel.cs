@@ -1,0 +1,6 @@
+/// <summary>
+/// 公共顶栏
+/// </summary>
+public class CommonPanel : UIBoxBase
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// 接收道具消息
+/// </summary>
+public interface IProp
+{
+    void PropDetailInfo(PropTotalInfo val);
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 选关
+/// </summary>
+public class PassSelectPanel : UIBoxBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 宠物
+/// </summary>
+public class PetPanel : UIBoxBase
+{
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// 道具配置
+/// </summary>
+public class PropData
+{
+    public string name;
+    public string tips;
+}

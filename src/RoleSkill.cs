@@ -1,0 +1,7 @@
+/// <summary>
+/// 技能配置，skillHurt为伤害倍率
+/// </summary>
+public class RoleSkill
+{
+    public float skillHurt;
+}

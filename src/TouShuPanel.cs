@@ -1,0 +1,6 @@
+/// <summary>
+/// 投诉
+/// </summary>
+public class TouShuPanel : UIBoxBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 图片控件
+/// </summary>
+public class UIImage : UIElement
+{
+}

@@ -64,9 +64,9 @@ public class Role : Entity
             if (next != null)
             {
                 if (curState != null) curState.Exit();
+                if (next != curState) Debug.Log("[role] " + next.aniName);
                 curState = next;
                 clipEnded = false;
-                Debug.Log("[role] " + curState.aniName);
                 curState.Enter();
             }
         }

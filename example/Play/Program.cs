@@ -63,7 +63,7 @@ static void Show()
     Transform ui = UIManager.Instance.transform;
     for (int i = 0; i < ui.childCount; i++) Print(ui.GetChild(i), ui.GetChild(i).name);
     GameObject player = GameObject.FindGameObjectWithTag("Player");
-    if (player != null) Console.WriteLine("player at " + player.transform.position + ", camera at " + Camera.main.transform.position);
+    if (player != null) Console.WriteLine("player at " + player.transform.position + ", camera at " + Camera.main.transform.position + ", time scale " + Time.timeScale);
 }
 
 static void Print(Transform t, string path)

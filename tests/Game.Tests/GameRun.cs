@@ -40,6 +40,22 @@ static class GameRun
         Steps(2);
     }
 
+    /// <summary>Enters the endless run from the menu, as the player does, and puts the role at x.</summary>
+    public static Role Run(float x = 0f)
+    {
+        Start((p, r) => { p.LandGameDay = DateTime.Now.DayOfYear; p.LandGameYear = DateTime.Now.Year; });
+        Click("RushModPanel/EndlessModeBtn");
+        Click("EndlessPanel/StartBtn");
+        Role role = SingletonNoMono<RoleService>.Instance.GetRunningRole();
+        role.transform.position = new Vector3(x, 0f, 0f);
+        return role;
+    }
+
+    public static bool In(Role role, string state)
+    {
+        return role.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
+    }
+
     public static void Steps(int count)
     {
         for (int i = 0; i < count; i++) Engine.Step(Frame);

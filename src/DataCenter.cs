@@ -36,7 +36,8 @@ public class DataCenter : SingletonNoMono<DataCenter>
     {
         if (File.Exists(SavePath))
         {
-            JsonConvert.PopulateObject(File.ReadAllText(SavePath), this);
+            JsonConvert.PopulateObject(File.ReadAllText(SavePath), this,
+                new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
             return;
         }
         mPlayerData = new PlayerData();

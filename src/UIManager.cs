@@ -39,7 +39,7 @@ public class UIManager : MonoSingleton<UIManager>
 
     public bool HasPopUps()
     {
-        return panels.Values.Any(p => p.gameObject.activeSelf && p.GetComponent<UIInterface>() != null
-            && p.GetComponent<UIInterface>().mUIType == EnumDataDef.EUI_TYPE.PopUp);
+        return panels.Values.Any(p => p.gameObject.activeSelf && p.GetComponent<UIInterface>() is UIInterface ui
+            && ui.mUIType == EnumDataDef.EUI_TYPE.PopUp);
     }
 }

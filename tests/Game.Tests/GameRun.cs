@@ -40,10 +40,17 @@ static class GameRun
         Steps(2);
     }
 
+    /// <summary>Marks today as already played, so no new-day popup opens.</summary>
+    public static void Today(PlayerData p, RoleDataHandle r)
+    {
+        p.LandGameDay = DateTime.Now.DayOfYear;
+        p.LandGameYear = DateTime.Now.Year;
+    }
+
     /// <summary>Enters the endless run from the menu, as the player does, and puts the role at x.</summary>
     public static Role Run(float x = 0f)
     {
-        Start((p, r) => { p.LandGameDay = DateTime.Now.DayOfYear; p.LandGameYear = DateTime.Now.Year; });
+        Start(Today);
         Click("RushModPanel/EndlessModeBtn");
         Click("EndlessPanel/StartBtn");
         Role role = SingletonNoMono<RoleService>.Instance.GetRunningRole();

@@ -8,18 +8,12 @@ public class MainMenuTests
 {
     const string Choose = "RushModPanel/RoleChoose/";
 
-    static void Today(PlayerData p, RoleDataHandle r)
-    {
-        p.LandGameDay = DateTime.Now.DayOfYear;
-        p.LandGameYear = DateTime.Now.Year;
-    }
-
     static string Text(string path) { return GameObject.Find(path).GetComponent<Text>().text; }
 
     [Fact]
     public void BrowsingIsCyclicAndDotsModelAndButtonFollow()
     {
-        GameRun.Start(Today);
+        GameRun.Start(GameRun.Today);
         GameRun.Click(Choose + "LeftBtn");
         Assert.Equal(4101, DataCenter.Instance.RoleDataHandle.curRoleID);
         Assert.True(GameRun.Active(Choose + "RoleList/Dlg3/Img"));
@@ -36,7 +30,7 @@ public class MainMenuTests
     [Fact]
     public void DragSwitchesRoleAndTapPlaysShowWhileStanding()
     {
-        GameRun.Start(Today);
+        GameRun.Start(GameRun.Today);
         GameObject show = GameObject.Find(Choose + "RoleShow");
         Action<float> drag = dx =>
         {
@@ -61,7 +55,7 @@ public class MainMenuTests
     [Fact]
     public void BuyingPaysUnlocksAndShowsTheGift()
     {
-        GameRun.Start(Today);
+        GameRun.Start(GameRun.Today);
         GameRun.Click(Choose + "RightBtn");
         GameRun.Click(Choose + "UpRolebtn");
         Assert.Contains("金币800", Text("TipPanel/Text"));
@@ -78,7 +72,7 @@ public class MainMenuTests
     [Fact]
     public void BuyingWithoutEnoughOrByGiftOnlyOpensOffers()
     {
-        GameRun.Start((p, r) => { Today(p, r); p.Props[10041] = 100; });
+        GameRun.Start((p, r) => { GameRun.Today(p, r); p.Props[10041] = 100; });
         GameRun.Click(Choose + "RightBtn");
         GameRun.Click(Choose + "UpRolebtn");
         GameRun.Click("TipPanel/ConfirmBtn");
@@ -105,14 +99,14 @@ public class MainMenuTests
     [Fact]
     public void BeginStartsUnlockedRoleAfterDelayAndSendsLockedOneToShop()
     {
-        GameRun.Start(Today);
+        GameRun.Start(GameRun.Today);
         GameRun.Click("RushModPanel/BeginBtn");
         Assert.False(GameRun.Active("PassSelectPanel"));
         GameRun.Wait(0.4f);
         Assert.True(GameRun.Active("PassSelectPanel"));
         Assert.False(GameRun.Active("RushModPanel"));
 
-        GameRun.Start(Today);
+        GameRun.Start(GameRun.Today);
         GameRun.Click(Choose + "LeftBtn");
         GameRun.Click("RushModPanel/EndlessModeBtn");
         GameRun.Click("TipPanel/ConfirmBtn");
@@ -126,17 +120,17 @@ public class MainMenuTests
     [Fact]
     public void NavigationButtonsOpenTheirPages()
     {
-        GameRun.Start(Today);
+        GameRun.Start(GameRun.Today);
         GameRun.Click("RushModPanel/ListInfo/DutyBtn");
         Assert.Equal("0", Text("TaskPanel/Tab"));
-        GameRun.Start(Today);
+        GameRun.Start(GameRun.Today);
         GameRun.Click("RushModPanel/ListInfo/AchieveBtn");
         Assert.Equal("2", Text("TaskPanel/Tab"));
         Assert.False(GameRun.Active("RushModPanel"));
         foreach (var (button, page) in new[] { ("PetBtn", "PetPanel"), ("RoleBtn", "CharacterPanel"),
             ("ShopBtn", "ShopPanel"), ("SignUpBtn", "DailyPanel"), ("ActivtyBtn", "ActivityGamePanel") })
         {
-            GameRun.Start(Today);
+            GameRun.Start(GameRun.Today);
             GameRun.Click("RushModPanel/ListInfo/" + button);
             Assert.True(GameRun.Active(page), page);
         }
@@ -147,7 +141,7 @@ public class MainMenuTests
     {
         GameRun.Fresh();
         DataCenter.Instance.LoadConfigData();
-        Today(DataCenter.Instance.PlayerData, null);
+        GameRun.Today(DataCenter.Instance.PlayerData, null);
         GameStateManager.Instance.ChangeGS(new GSMain(null));
         Engine.PointerClick(GameObject.Find("RushModPanel/ListInfo/ActivtyBtn"));
         Assert.Equal("正在更新活动中...!", Text("TipPanel/Text"));
@@ -157,7 +151,7 @@ public class MainMenuTests
         try
         {
             System.IO.File.WriteAllText(file, "[ 0, 1, 0, 0, 0 ]");
-            GameRun.Start(Today);
+            GameRun.Start(GameRun.Today);
             GameRun.Click("RushModPanel/ListInfo/ActivtyBtn");
             Assert.Equal("暂无最新活动!", Text("TipPanel/Text"));
         }
@@ -170,7 +164,7 @@ public class MainMenuTests
     [Fact]
     public void BackAndEscapeQuitUnlessAPopupIsOpen()
     {
-        GameRun.Start(Today);
+        GameRun.Start(GameRun.Today);
         GameRun.Click("RushModPanel/ListInfo/SystemBtn");
         GameRun.Key(KeyCode.Escape);
         Assert.False(Engine.QuitRequested);
@@ -178,7 +172,7 @@ public class MainMenuTests
         GameRun.Key(KeyCode.Escape);
         Assert.True(Engine.QuitRequested);
 
-        GameRun.Start(Today);
+        GameRun.Start(GameRun.Today);
         GameRun.Click("RushModPanel/BarInfo/BackBtn");
         Assert.True(Engine.QuitRequested);
     }
@@ -205,11 +199,11 @@ public class MainMenuTests
     [Fact]
     public void GuidesAreChosenByProgressAndRecordedWhenDone()
     {
-        GameRun.Start((p, r) => { Today(p, r); p.GuideGroup[2] = 1; });
+        GameRun.Start((p, r) => { GameRun.Today(p, r); p.GuideGroup[2] = 1; });
         GameRun.Click(Choose + "UpRolebtn");
         Assert.Contains(11, DataCenter.Instance.PlayerData.FinishedGuides);
 
-        GameRun.Start((p, r) => { Today(p, r); p.FinishedGuides.Add(11); p.GuideGroup[3] = 1; });
+        GameRun.Start((p, r) => { GameRun.Today(p, r); p.FinishedGuides.Add(11); p.GuideGroup[3] = 1; });
         string said = GameRun.Output(() =>
         {
             GameRun.Click(Choose + "LeftBtn");
@@ -223,11 +217,11 @@ public class MainMenuTests
         Assert.Contains("press UpRolebtn", said);
         Assert.Equal(1, DataCenter.Instance.PlayerData.GuideGroup[4]);
 
-        GameRun.Start((p, r) => { Today(p, r); p.GuideGroup[3] = 1; r.RoleStateDic[3101] = 1; });
+        GameRun.Start((p, r) => { GameRun.Today(p, r); p.GuideGroup[3] = 1; r.RoleStateDic[3101] = 1; });
         Assert.True(GameRun.Active("PassSelectPanel"));
         Assert.Equal(1, DataCenter.Instance.PlayerData.SuperQiangBought);
 
-        GameRun.Start((p, r) => { Today(p, r); p.GuideGroup[4] = 1; });
+        GameRun.Start((p, r) => { GameRun.Today(p, r); p.GuideGroup[4] = 1; });
         GameRun.Click("RushModPanel/ListInfo/PetBtn");
         Assert.Equal(1, DataCenter.Instance.PlayerData.GuideGroup[5]);
     }
@@ -235,7 +229,7 @@ public class MainMenuTests
     [Fact]
     public void RoleAppearMessageRefreshesTheShownPanelOnly()
     {
-        GameRun.Start(Today);
+        GameRun.Start(GameRun.Today);
         GameRun.Click(Choose + "RightBtn");
         DataCenter.Instance.PlayerData.AllAdd(2101, 0);
         MonoSingleton<PropManager>.Instance.PropDetailItem(new PropTotalInfo(3101, Vector3.zero, 0, EnumDataDef.GameOtherInfo.RoleAppear));

@@ -38,6 +38,8 @@ public class DataCenter : SingletonNoMono<DataCenter>
         {
             JsonConvert.PopulateObject(File.ReadAllText(SavePath), this,
                 new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
+            mPlayerData.IsMusicOpen = mPlayerData.GameCtlStateCheck(0);
+            mPlayerData.IsSoundOpen = mPlayerData.GameCtlStateCheck(1);
             return;
         }
         mPlayerData = new PlayerData();

@@ -8,28 +8,32 @@ public class SettingTests
     const string Menu = "RushModPanel/ListInfo/SystemBtn";
 
     [Fact]
-    public void MusicToggleStopsThemeOnCloseAndSurvivesRestart()
+    public void MusicAndSoundTogglesStopAudioAndHoldAfterRestart()
     {
         GameRun.Start();
+        Assert.True(AudioManager.Instance.IsAudioPlaying("zutiqu"));
         GameRun.Click("DailyPanel/Close");
         Assert.False(UIManager.Instance.HasPopUps());
         GameRun.Click(Menu);
         Assert.True(UIManager.Instance.HasPopUps());
         GameRun.Click("SettingPanel/Close");
-        Assert.True(AudioManager.Instance.IsAudioPlaying("zutiqu"));
 
         GameRun.Click(Menu);
         GameRun.Click("SettingPanel/ToggleItem1");
+        GameRun.Click("SettingPanel/ToggleItem2");
         Assert.True(AudioManager.Instance.IsAudioPlaying("zutiqu"));
         GameRun.Click("SettingPanel/Close");
         Assert.False(AudioManager.Instance.IsAudioPlaying("zutiqu"));
         Assert.False(DataCenter.Instance.PlayerData.IsMusicOpen);
         Assert.False(UIManager.Instance.HasPopUps());
 
-        GameRun.Start(keepSave: true);
-        GameRun.Click(Menu);
+        Assert.DoesNotContain("[audio] play", GameRun.Output(() =>
+        {
+            GameRun.Start(keepSave: true);
+            GameRun.Click(Menu);
+        }));
         Assert.False(GameRun.Active("SettingPanel/ToggleItem1/Img"));
-        Assert.True(GameRun.Active("SettingPanel/ToggleItem2/Img"));
+        Assert.False(GameRun.Active("SettingPanel/ToggleItem2/Img"));
     }
 
     [Fact]

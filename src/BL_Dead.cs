@@ -27,6 +27,7 @@ public class BL_Dead : BossLogic {
         MonoSingleton<PropManager>.Instance.PropDetailItem(table);
 		mIsDead = true;
         mDeadEffect = false;
+        mPlayDeadEffect = false;
 		PlayDead();
         AudioManager.Instance.PlayAudio("boss_dead", SingletonNoMono<RoleService>.Instance.GetRunningRole().transform, false);
 	}

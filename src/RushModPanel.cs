@@ -174,8 +174,8 @@ public class RushModPanel :UIBoxBase, IProp
     private void CheckGuideStep()
     {
         PlayerData pData = DataCenter.Instance.PlayerData;
-        // CheckGuideStep runs before RefreshOnShowRole, so OnshowRoleID here still holds its value
-        // from before this show; OnHide leaves it at 0.
+        // CheckGuideStep runs before RefreshOnShowRole, so OnshowRoleID is not yet set here; the
+        // guide starts from curRoleID, the role this show will display.
         if (!pData.FinishedGuides.Contains(11)&&pData.GuideGroup[2]!=0)
         {
             GuidStep11StartCharacter step = new GuidStep11StartCharacter(UPRoleBtn);
@@ -187,7 +187,7 @@ public class RushModPanel :UIBoxBase, IProp
             {
                 // Signed distance in thousands from role 3101's group. ID 5101 gives 2, so LeftBtn
                 // is pressed 2 times. ID 1101 gives -2, so RightBtn is pressed 2 times.
-                int leftorright = (OnshowRoleID / 1000) - 3;
+                int leftorright = (DataCenter.Instance.RoleDataHandle.curRoleID / 1000) - 3;
                 GuidStep14StartCharacter step;
                 if (leftorright > 0)
                 {
@@ -259,12 +259,11 @@ public class RushModPanel :UIBoxBase, IProp
     }
 
     /// <summary>
-    /// The first line makes the browsed role the current role in RoleDataHandle. The mode set on
-    /// UPRoleBtn here decides what the UpRolebtn click does in ButtonClick.
+    /// The browsed role becomes the current role only through Use, Begin or Endless. The mode set
+    /// on UPRoleBtn here decides what the UpRolebtn click does in ButtonClick.
     /// </summary>
     public void UIImageDotListRefresh()
     {
-        DataCenter.Instance.RoleDataHandle.curRoleID = OnshowRoleID;
         int i = 0;
         foreach (var valuePair in DataCenter.Instance.RoleDataHandle.RoleStateDic)
         {
@@ -758,12 +757,8 @@ public class RushModPanel :UIBoxBase, IProp
                     break;
                 }
             }
-            // Dots and curRoleID are updated only for an unlocked role, but the model is always
-            // swapped.
-            if (DataCenter.Instance.RoleDataHandle.CheckRoleUnlock(OnshowRoleID))
-            {
-                UIImageDotListRefresh();
-            }
+            // Dots, button mode and model follow the shown role, locked or not.
+            UIImageDotListRefresh();
             RoleRefresh();
         }
         StopCoroutine("RoleRotate");

@@ -19,10 +19,11 @@ public class StuckMoveFSM : AnimationBase
     public override void Execute()
     {
         base.Execute();
-        // Y is reset to the follow height each call so the shake offset does not build up.
-        this.transform.position = new Vector3(this.transform.position.x, smoothFollow.PreShakeY, this.transform.position.z) + smoothFollow.shakeDelta;
+        // Y is reset to the follow height each call. The shake offset is not added here: the child
+        // camera already carries it, so it neither doubles nor builds up.
+        this.transform.position = new Vector3(this.transform.position.x, smoothFollow.PreShakeY, this.transform.position.z);
         // Scrolls right in proportion to run speed. A speed of 10 gives 0.003 units per call.
-        this.transform.position += SingletonNoMono<RoleService>.Instance.GetRunningRole().GetCurSpeed() * 0.0003f * Vector3.right + smoothFollow.shakeDelta;
+        this.transform.position += SingletonNoMono<RoleService>.Instance.GetRunningRole().GetCurSpeed() * 0.0003f * Vector3.right;
 
         Vector3 pos = Camera.main.WorldToScreenPoint(target.position);
         float posx = pos.x / Screen.width;

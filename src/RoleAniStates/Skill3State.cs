@@ -6,10 +6,12 @@ namespace RoleAniStates
     {
 
         /// <summary>
-        /// The Magic3 skill state sets only its animation name here.
+        /// The Magic3 skill state sets its animation name, then takes the role's "magic3" child as
+        /// its skill object.
         /// </summary>
         public Skill3State():base(){
             aniName = AnimNameDefine.Magic3;
+            initBoxs();
         }
 
         public override void Enter (){

@@ -32,10 +32,8 @@ namespace RoleBuffStates
 
         public override void Interrupted(){
             base.Interrupted();
-            // This only restores the run pose. Speed, camera and music are changed back only in
-            // Exit.
-            curRole.DefaultAnimate = AnimNameDefine.Run;
-            curRole.SendInputEvent(RoleEventType.DashEnd);
+            // Interruption runs the full Exit cleanup: run pose, speed, camera and music.
+            Exit();
         }
 
         public override void Exit() {

@@ -30,6 +30,12 @@ namespace RoleBuffStates
             return injuryTime > 0f;
         }
 
+        public override void Interrupted(){
+            base.Interrupted();
+            // Interruption runs the full Exit cleanup.
+            Exit();
+        }
+
         public override void Exit() {
             base.Exit();
             curRole.Invincible = false;

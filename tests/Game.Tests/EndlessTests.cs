@@ -48,6 +48,10 @@ public class EndlessTests
         Assert.Equal(1, EndlessTaskManager.Instance.TaskCount[EnumDataDef.EndlessTaskType.SprintCnt]);
         GameRun.Wait(1.1f);
         Assert.False(role.transform.Find("magic1").GetComponent<BoxCollider>().enabled);
+
+        var magic3 = new RoleAniStates.Skill3State();
+        magic3.Enter();
+        Assert.True(role.transform.Find("magic3").GetComponent<BoxCollider>().enabled);
     }
 
     [Fact]
@@ -83,7 +87,8 @@ public class EndlessTests
 
         role.ChangeBuff(new RhinocerosBuff());
         Assert.Equal(AnimNameDefine.Dash, role.DefaultAnimate);
-        Assert.Equal(250f, role.GetCurSpeed());
+        Assert.Equal(150f, role.GetCurSpeed());
+        Assert.False(AudioManager.Instance.IsAudioPlaying("eggskill_Cheeta"));
         Assert.Equal(20, GameData.Instance.Atk);
 
         role.ChangeBuff(new EagleBuff());
@@ -107,6 +112,10 @@ public class EndlessTests
         Assert.False(aura.enabled);
         Assert.Null(role.transform.Find("Effect40017"));
         Assert.Equal(AnimNameDefine.Run, role.DefaultAnimate);
+        GameRun.Steps(2);
+        role.ChangeBuff(new CheetaBuff());
+        Assert.False(role.Invincible);
+        Assert.Equal(Color.white, role.meshRenderer.material.GetColor("_Color"));
     }
 
     [Fact]
@@ -159,6 +168,10 @@ public class EndlessTests
 
         GameRun.Wait(1.5f);
         Assert.Equal(1, GameData.Instance.StuckState);
+        float scrolledFrom = rig.position.x;
+        GameData.Instance.normalFsm.Shake(10);
+        GameRun.Steps(12);
+        Assert.InRange(rig.position.x - scrolledFrom - 12 * role.GetCurSpeed() * 0.0003f, -0.001f, 0.001f);
         float blockedAt = role.transform.position.x;
         GameRun.Wait(6f);
         Assert.Equal(0, GameData.Instance.StuckState);

@@ -15,7 +15,7 @@ public class MainMenuTests
     {
         GameRun.Start(GameRun.Today);
         GameRun.Click(Choose + "LeftBtn");
-        Assert.Equal(4101, DataCenter.Instance.RoleDataHandle.curRoleID);
+        Assert.Equal(1101, DataCenter.Instance.RoleDataHandle.curRoleID);
         Assert.True(GameRun.Active(Choose + "RoleList/Dlg3/Img"));
         Assert.False(GameRun.Active(Choose + "RoleList/Dlg0/Img"));
         Assert.True(GameRun.Active(Choose + "RoleRawImg/IdleRoot/FrozenDeer"));
@@ -42,6 +42,7 @@ public class MainMenuTests
         drag(-80f);
         Assert.True(GameRun.Active(Choose + "RoleRawImg/IdleRoot/FeiFei"));
         Assert.Equal(1101, DataCenter.Instance.RoleDataHandle.curRoleID);
+        Assert.Equal(UIButtonDotMode.Get, GameRun.ButtonMode());
         drag(80f);
         Assert.True(GameRun.Active(Choose + "RoleRawImg/IdleRoot/Bobby"));
 
@@ -64,7 +65,7 @@ public class MainMenuTests
         Assert.True(DataCenter.Instance.RoleDataHandle.CheckRoleUnlock(2101));
         Assert.Equal(200, DataCenter.Instance.PlayerData.Props[10041]);
         Assert.Equal("2101x1", Text("GetPropPanel/Props"));
-        Assert.Equal(UIButtonDotMode.Stronger, GameRun.ButtonMode());
+        Assert.Equal(UIButtonDotMode.Using, GameRun.ButtonMode());
         GameRun.Start(keepSave: true);
         Assert.True(DataCenter.Instance.RoleDataHandle.CheckRoleUnlock(2101));
     }
@@ -113,6 +114,7 @@ public class MainMenuTests
         Assert.Equal("Gift", Text("ShopPanel/Page"));
         Assert.False(GameRun.Active("EndlessPanel"));
 
+        DataCenter.Instance.RoleDataHandle.curRoleID = 4101;
         UIManager.Instance.GetPanel<RushModPanel>().BeginGameCtl();
         Assert.Equal(UILanguage.RoleUnlock, Text("TipPanel/Text"));
     }
@@ -209,7 +211,6 @@ public class MainMenuTests
             GameRun.Click(Choose + "LeftBtn");
             GameRun.Click(Choose + "RightBtn");
             GameRun.Click(Choose + "RightBtn");
-            GameRun.Click(Choose + "RightBtn");
             GameRun.Click(Choose + "UpRolebtn");
             GameRun.Click("TipPanel/CancelBtn");
             GameRun.Click("RushModPanel/BeginBtn");
@@ -235,6 +236,6 @@ public class MainMenuTests
         MonoSingleton<PropManager>.Instance.PropDetailItem(new PropTotalInfo(3101, Vector3.zero, 0, EnumDataDef.GameOtherInfo.RoleAppear));
         Assert.Equal(UIButtonDotMode.Get, GameRun.ButtonMode());
         MonoSingleton<PropManager>.Instance.PropDetailItem(new PropTotalInfo(3041, Vector3.zero, 0, EnumDataDef.GameOtherInfo.RoleAppear));
-        Assert.Equal(UIButtonDotMode.Stronger, GameRun.ButtonMode());
+        Assert.Equal(UIButtonDotMode.Using, GameRun.ButtonMode());
     }
 }

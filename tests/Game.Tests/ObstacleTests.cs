@@ -57,6 +57,11 @@ public class ObstacleTests
         Assert.Contains("Boss recycled", said);
         Assert.False(boss.gameObject.activeSelf);
         Assert.Equal(1f, Time.timeScale);
+
+        boss.gameObject.SetActive(true);
+        boss.BeAttack(boss.hp, 0f);
+        GameRun.Wait(8f);
+        Assert.False(boss.gameObject.activeSelf);
     }
 
     [Fact]

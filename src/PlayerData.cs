@@ -20,7 +20,10 @@ public class PlayerData
     public int GameCtlState = 7;
     public bool IsMusicOpen = true;
     public bool IsSoundOpen = true;
-    public Dictionary<int, int> Props = new Dictionary<int, int> { { 10041, 1000 }, { 10042, 0 } };
+    public Dictionary<int, int> Props = new Dictionary<int, int>
+    {
+        { (int)EnumDataDef.PropDataName.OwnGold, 1000 }, { (int)EnumDataDef.PropDataName.OwnDiamond, 0 }
+    };
     /// <summary>
     /// 在线活动开关，下标为EnumDataDef.OnlineActivity
     /// </summary>
@@ -90,8 +93,8 @@ public class PlayerData
         Props[id] = own + count;
     }
 
-    public bool ActivityIndexControl(int index)
+    public bool ActivityIndexControl(EnumDataDef.OnlineActivity activity)
     {
-        return index < OnlineActivities.Length && OnlineActivities[index] == 1;
+        return (int)activity < OnlineActivities.Length && OnlineActivities[(int)activity] == 1;
     }
 }

@@ -547,8 +547,11 @@ public class RushModPanel :UIBoxBase, IProp
     {
         MonoSingleton<ActivityOnlineCtl>.Instance.CheckActivityState(() =>
         {
-            // The flag becomes 1 if any of activity indices 2, 0, 4 or 3 is active.
-            if (DataCenter.Instance.PlayerData.ActivityIndexControl(2) || DataCenter.Instance.PlayerData.ActivityIndexControl(0) || DataCenter.Instance.PlayerData.ActivityIndexControl(4) || DataCenter.Instance.PlayerData.ActivityIndexControl(3))
+            // The flag becomes 1 if any of these four activities is active.
+            if (DataCenter.Instance.PlayerData.ActivityIndexControl(EnumDataDef.OnlineActivity.CubeZhuanPan)
+                || DataCenter.Instance.PlayerData.ActivityIndexControl(EnumDataDef.OnlineActivity.OnlineDay)
+                || DataCenter.Instance.PlayerData.ActivityIndexControl(EnumDataDef.OnlineActivity.OnlineTime)
+                || DataCenter.Instance.PlayerData.ActivityIndexControl(EnumDataDef.OnlineActivity.Exchange))
             {
                 ActivityOnlineFlag = 1;
             }
@@ -634,9 +637,9 @@ public class RushModPanel :UIBoxBase, IProp
     
     void NoEnough2Pay()
     {
-        // Cost type 10042 goes to GiftManager. Any other type shows a shortage tip built from that
-        // prop's name.
-        if (costTypeID == 10042)
+        // Diamonds go to GiftManager. Any other type shows a shortage tip built from that prop's
+        // name.
+        if (costTypeID == (int)EnumDataDef.PropDataName.OwnDiamond)
         {
             MonoSingleton<GiftManager>.Instance.DiamondAndGiftUnEnough();
         }

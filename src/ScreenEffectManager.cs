@@ -5,9 +5,9 @@ using UnityEngine;
 /// </summary>
 public class ScreenEffectManager : MonoSingleton<ScreenEffectManager>
 {
-    public void CreateScreenEffect(uint effectType)
+    public void CreateScreenEffect(EScreenEffectType effectType)
     {
-        GameObject effect = new GameObject(((EScreenEffectType)effectType).ToString());
+        GameObject effect = new GameObject(effectType.ToString());
         effect.transform.SetParent(transform);
         Destroy(effect, 1f);
         Debug.Log("[screen effect] " + effect.name);

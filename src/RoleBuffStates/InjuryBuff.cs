@@ -15,7 +15,7 @@ namespace RoleBuffStates
             base.Enter();
             // Two seconds of invincibility after a hit.
             injuryTime = 2f;
-            ScreenEffectManager.Instance.CreateScreenEffect(10003u);
+            ScreenEffectManager.Instance.CreateScreenEffect(EScreenEffectType.Injury);
             MiscUIAnimation.DowndateScoreShow(GameData.Instance.Player.transform, true, "Prefabs/Base/UpScore");
             curRole.Invincible = true;
         }

@@ -23,8 +23,7 @@ public class BL_Dead : BossLogic {
 	protected override void OnActivity()
 	{
 		base.OnActivity();
-        var table = new PropTotalInfo(3101, Vector3.zero, 0, EnumDataDef.GameOtherInfo.ModeBarInfo);
-        MonoSingleton<PropManager>.Instance.PropDetailItem(table);
+        MonoSingleton<PropManager>.Instance.PropDetailItem(new PropTotalInfo(3101, Vector3.zero, 0, EnumDataDef.GameOtherInfo.ModeBarInfo));
 		mIsDead = true;
         mDeadEffect = false;
         mPlayDeadEffect = false;

@@ -110,8 +110,7 @@ public class RushModPanel :UIBoxBase, IProp
         if ((System.DateTime.Now.DayOfYear > DataCenter.Instance.PlayerData.LandGameDay) || (System.DateTime.Now.Year > DataCenter.Instance.PlayerData.LandGameYear))
         {
             DataCenter.Instance.PlayerData.DailyTasksClean();
-            RandomLogic rl = new RandomLogic();
-            DataCenter.Instance.PlayerData.DailyNum = rl.RandomArray(52101, 52122, 8);
+            DataCenter.Instance.PlayerData.DailyNum = random.RandomArray(52101, 52122, 8);
             ShowPanel<DailyPanel>();
             // Day and year are stored after the reset so that later shows on the same day skip it.
             DataCenter.Instance.PlayerData.LandGameDay = System.DateTime.Now.DayOfYear;

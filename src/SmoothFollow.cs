@@ -24,7 +24,7 @@ public class SmoothFollow : MonoBehaviour
     public void Update()
     {
         bool stuck = GameData.Instance.StuckState != 0;
-        AnimationBase next = stuck ? (AnimationBase)GetComponent<StuckMoveFSM>() : GetComponent<NormalMoveFSM>();
+        AnimationBase next = stuck ? GetComponent<StuckMoveFSM>() : GetComponent<NormalMoveFSM>();
         if (next != current)
         {
             current.Exit();

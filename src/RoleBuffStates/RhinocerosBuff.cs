@@ -36,7 +36,7 @@ namespace RoleBuffStates
         public override void Exit() {
             base.Exit();
             RoleDataHandle roleDataHandle = DataCenter.Instance.RoleDataHandle;
-            int attrId = roleDataHandle.BindIdWithLevel(DataCenter.Instance.RoleDataHandle.curRoleID);
+            int attrId = roleDataHandle.BindIdWithLevel(roleDataHandle.curRoleID);
             // The attribute row comes from the current role id bound with its level.
             GameData.Instance.Atk = ConfigDataT<RoleAttrData>.dataMap[attrId].atk;
             curRole.DefaultAnimate = AnimNameDefine.Run;

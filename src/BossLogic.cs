@@ -98,14 +98,14 @@ public class BossLogic : ObstacleLogic {
 		}
 		bool wasRunning = mCurrentState == EMonsterState.Run;
 		mCurrentState = EMonsterState.Stand;
-		QueueMode queChoke = QueueMode.PlayNow;
+		QueueMode standQueueMode = QueueMode.PlayNow;
 		// Coming from Run, stoprun plays first and stand waits for it to complete.
 		if(wasRunning)
 		{
 			mAnimation.PlayQueued(AnimationCfg.StopRun,QueueMode.PlayNow);
-			queChoke = QueueMode.CompleteOthers;
+			standQueueMode = QueueMode.CompleteOthers;
 		}
-		mAnimation.PlayQueued(AnimationCfg.Stand, queChoke);
+		mAnimation.PlayQueued(AnimationCfg.Stand, standQueueMode);
 	}
 
 	protected void PlayRun()

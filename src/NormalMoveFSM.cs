@@ -222,12 +222,9 @@ public class NormalMoveFSM: AnimationBase
         }
     }
 
-    /// <summary>
-    /// The parameter Time hides UnityEngine.Time inside this method.
-    /// </summary>
-    public void AttackEffect(int Time = 2, int shake = 4)
+    public void AttackEffect(int stopTime = 2, int shake = 4)
     {
-        SetTimeStop(Time);
+        SetTimeStop(stopTime);
         Shake(shake);
     }
 }

@@ -10,11 +10,6 @@ public class SmoothFollow : MonoBehaviour
     private AnimationBase current;
     private Vector3 stuckPosition;
 
-    public Vector3 shakeDelta
-    {
-        get { return GetComponent<NormalMoveFSM>().shakeDelta; }
-    }
-
     public void Start()
     {
         current = GetComponent<NormalMoveFSM>();
